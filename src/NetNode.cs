@@ -35,6 +35,26 @@ namespace Network_Design_Tool
 		{
 			this.Close();
 		}
+
+		#region Accessors
+
+		// the node as entered, its traffic in bits per second
+		public Node NewNode
+		{
+			get
+			{
+				Node node = new Node();
+				node.Name = nameTextBox.Text;
+				node.TrafficIn = Convert.ToUInt32(traffInNud.Value) * 1000;
+				node.TrafficOut = Convert.ToUInt32(traffOutNud.Value) * 1000;
+				node.HCoOrd = Convert.ToDouble(hPosNud.Value);
+				node.VCoOrd = Convert.ToDouble(vPosNud.Value);
+				node.Population = Convert.ToInt32(popNud.Value);
+				return node;
+			}
+		}
+
+		#endregion
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -62,6 +82,7 @@ namespace Network_Design_Tool
             this.populationLabel = new System.Windows.Forms.Label();
             this.nameTextBox = new System.Windows.Forms.TextBox();
             this.nodeNameLabel = new System.Windows.Forms.Label();
+            this.btnOK = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.traffInNud)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.traffOutNud)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.hPosNud)).BeginInit();
@@ -172,9 +193,21 @@ namespace Network_Design_Tool
             this.nodeNameLabel.TabIndex = 3;
             this.nodeNameLabel.Text = "Node Name:";
             // 
+            // btnOK
+            // 
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.Location = new System.Drawing.Point(180, 170);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(75, 23);
+            this.btnOK.TabIndex = 4;
+            this.btnOK.Text = "OK";
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            // 
             // NetNode
             // 
-            this.ClientSize = new System.Drawing.Size(268, 181);
+            this.AcceptButton = this.btnOK;
+            this.ClientSize = new System.Drawing.Size(268, 205);
+            this.Controls.Add(this.btnOK);
             this.Controls.Add(this.nodeNameLabel);
             this.Controls.Add(this.nameTextBox);
             this.Controls.Add(this.populationLabel);

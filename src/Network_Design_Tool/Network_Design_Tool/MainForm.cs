@@ -1242,6 +1242,13 @@ namespace Network_Design_Tool
 		// Loads the main form
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
+			//Mono stacks the child windows in reverse: raise them from the back so the first is in front
+			Control[] children = new Control[Controls.Count];
+			Controls.CopyTo(children, 0);
+			for (int i = children.Length - 1; i >= 0; i--)
+			{
+				children[i].BringToFront();
+			}
 			OnResize(new System.EventArgs());
 			statusBar1.Text = "Ready.";
 		}
@@ -2065,7 +2072,7 @@ namespace Network_Design_Tool
 							treeNetwork.Nodes.Remove(mySelectedNode.FirstNode);
 						}
 
-						treeNetwork.Nodes.Remove(mySelectedNode);
+						mySelectedNode.Remove();
 						buttonDeleteSelected.Enabled = false;
 
 						XmlDocument newXML = saveXMLFile_Call();
@@ -2085,7 +2092,7 @@ namespace Network_Design_Tool
 							treeNetwork.Nodes.Remove(mySelectedNode.FirstNode);
 						}
 
-						treeNetwork.Nodes.Remove(mySelectedNode);
+						mySelectedNode.Remove();
 						buttonDeleteSelected.Enabled = false;
 
 						XmlDocument newXML2 = saveXMLFile_Call();
@@ -3530,7 +3537,7 @@ namespace Network_Design_Tool
 							treeNetwork.Nodes.Remove(mySelectedNode.FirstNode);
 						}
 
-						treeNetwork.Nodes.Remove(mySelectedNode);
+						mySelectedNode.Remove();
 						buttonDeleteSelected.Enabled = false;
 
 						XmlDocument newXML = saveXMLFile_Call();
@@ -3550,7 +3557,7 @@ namespace Network_Design_Tool
 							treeNetwork.Nodes.Remove(mySelectedNode.FirstNode);
 						}
 
-						treeNetwork.Nodes.Remove(mySelectedNode);
+						mySelectedNode.Remove();
 						buttonDeleteSelected.Enabled = false;
 
 						XmlDocument newXML2 = saveXMLFile_Call();
