@@ -159,7 +159,7 @@ namespace Network_Design_Tool
 			// 
 			this.titleTextBox.Location = new System.Drawing.Point(97, 6);
 			this.titleTextBox.Name = "titleTextBox";
-			this.titleTextBox.Size = new System.Drawing.Size(273, 20);
+			this.titleTextBox.Size = new System.Drawing.Size(293, 20);
 			this.titleTextBox.TabIndex = 1;
 			// 
 			// nodesLabel
@@ -209,7 +209,7 @@ namespace Network_Design_Tool
 			// 
 			// referenceTextBox
 			// 
-			this.referenceTextBox.Location = new System.Drawing.Point(270, 58);
+			this.referenceTextBox.Location = new System.Drawing.Point(290, 58);
 			this.referenceTextBox.Name = "referenceTextBox";
 			this.referenceTextBox.Size = new System.Drawing.Size(100, 20);
 			this.referenceTextBox.TabIndex = 7;
@@ -225,7 +225,7 @@ namespace Network_Design_Tool
 			// 
 			// providerTextBox
 			// 
-			this.providerTextBox.Location = new System.Drawing.Point(270, 84);
+			this.providerTextBox.Location = new System.Drawing.Point(290, 84);
 			this.providerTextBox.Name = "providerTextBox";
 			this.providerTextBox.Size = new System.Drawing.Size(100, 20);
 			this.providerTextBox.TabIndex = 9;
@@ -241,7 +241,7 @@ namespace Network_Design_Tool
 			// 
 			// fixedCostNud
 			// 
-			this.fixedCostNud.Location = new System.Drawing.Point(270, 110);
+			this.fixedCostNud.Location = new System.Drawing.Point(290, 110);
 			this.fixedCostNud.Maximum = new decimal(new int[] {1000000000, 0, 0, 0});
 			this.fixedCostNud.Name = "fixedCostNud";
 			this.fixedCostNud.Size = new System.Drawing.Size(100, 20);
@@ -259,7 +259,7 @@ namespace Network_Design_Tool
 			// varCost1Nud
 			// 
 			this.varCost1Nud.DecimalPlaces = 2;
-			this.varCost1Nud.Location = new System.Drawing.Point(270, 136);
+			this.varCost1Nud.Location = new System.Drawing.Point(290, 136);
 			this.varCost1Nud.Maximum = new decimal(new int[] {1000000000, 0, 0, 0});
 			this.varCost1Nud.Name = "varCost1Nud";
 			this.varCost1Nud.Size = new System.Drawing.Size(100, 20);
@@ -277,7 +277,7 @@ namespace Network_Design_Tool
 			// varCost2Nud
 			// 
 			this.varCost2Nud.DecimalPlaces = 2;
-			this.varCost2Nud.Location = new System.Drawing.Point(270, 162);
+			this.varCost2Nud.Location = new System.Drawing.Point(290, 162);
 			this.varCost2Nud.Maximum = new decimal(new int[] {1000000000, 0, 0, 0});
 			this.varCost2Nud.Name = "varCost2Nud";
 			this.varCost2Nud.Size = new System.Drawing.Size(100, 20);
@@ -295,7 +295,7 @@ namespace Network_Design_Tool
 			// distanceNud
 			// 
 			this.distanceNud.DecimalPlaces = 2;
-			this.distanceNud.Location = new System.Drawing.Point(270, 188);
+			this.distanceNud.Location = new System.Drawing.Point(290, 188);
 			this.distanceNud.Maximum = new decimal(new int[] {1000000000, 0, 0, 0});
 			this.distanceNud.Name = "distanceNud";
 			this.distanceNud.Size = new System.Drawing.Size(100, 20);
@@ -312,7 +312,7 @@ namespace Network_Design_Tool
 			// 
 			// linespeedNud
 			// 
-			this.linespeedNud.Location = new System.Drawing.Point(270, 214);
+			this.linespeedNud.Location = new System.Drawing.Point(290, 214);
 			this.linespeedNud.Maximum = new decimal(new int[] {1000000000, 0, 0, 0});
 			this.linespeedNud.Name = "linespeedNud";
 			this.linespeedNud.Size = new System.Drawing.Size(100, 20);
@@ -320,7 +320,7 @@ namespace Network_Design_Tool
 			// 
 			// btnSave
 			// 
-			this.btnSave.Location = new System.Drawing.Point(295, 258);
+			this.btnSave.Location = new System.Drawing.Point(315, 258);
 			this.btnSave.Name = "btnSave";
 			this.btnSave.Size = new System.Drawing.Size(75, 23);
 			this.btnSave.TabIndex = 20;
@@ -329,7 +329,7 @@ namespace Network_Design_Tool
 			// 
 			// NetworkInput
 			// 
-			this.ClientSize = new System.Drawing.Size(382, 293);
+			this.ClientSize = new System.Drawing.Size(402, 293);
 			this.Controls.Add(this.btnSave);
 			this.Controls.Add(this.linespeedNud);
 			this.Controls.Add(this.linespeedLabel);

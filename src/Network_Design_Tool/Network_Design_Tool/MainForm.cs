@@ -566,7 +566,13 @@ namespace Network_Design_Tool
 			dy = Ymax - minY;
 			
 			if (dx > dy)//resizes it to fit the frame
+			{
 				scale = mainDisplaySzW / dx;
+				if (dy * scale > mainDisplaySzH)
+				{
+					scale = mainDisplaySzH / dy;
+				}
+			}
 			else
 			{
 	  			scale = mainDisplaySzH / dy;
