@@ -13,7 +13,7 @@ namespace Network_Design_Tool.Tests
 {
 	public class MainFormTests
 	{
-		internal static readonly string Example = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "midlands.xml");
+		private static readonly string Example = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "midlands.xml");
 
 		private static Ui OpenExample()
 		{
@@ -90,6 +90,22 @@ namespace Network_Design_Tool.Tests
 				Assert.True(ui.Get<Button>("buttonAddNode").Enabled);
 				Assert.True(ui.Get<Button>("buttonAddLinetype").Enabled);
 			}
+		}
+
+		[Fact]
+		public void OpenFitsAWideButTallNetworkInTheDisplay()
+		{
+			string fileName = Path.GetTempFileName();
+			File.WriteAllText(fileName, File.ReadAllText(Example).Replace("<HorizontalPosition>75<", "<HorizontalPosition>100<"));
+			using (Ui ui = new Ui())
+			{
+				ui.Open(fileName);
+
+				int[] rows = NodeRows(ui.Get<PictureBox>("mainDisplay").Image);
+				int circles = rows.Where((row, i) => i == 0 || rows[i - 1] != row - 1).Count();
+				Assert.Equal(7, circles);
+			}
+			File.Delete(fileName);
 		}
 
 		[Theory]

@@ -18,7 +18,7 @@ namespace Network_Design_Tool.Tests
 		public readonly MainForm Main = new MainForm();
 		public readonly List<string> Messages = new List<string>();
 		public DialogResult Answer = DialogResult.Yes;	// given to Yes/No boxes
-		public string FileName;							// typed into a file dialog; null cancels it
+		public string FileName;							// typed into a file dialog
 		public Action<Form> Fill;						// fills and closes any other modal form
 
 		public Ui()
@@ -114,7 +114,7 @@ namespace Network_Design_Tool.Tests
 				{
 					FileDialog dialog = (FileDialog)owner.GetValue(form);
 					Get<ComboBox>(dialog, "fileNameComboBox").Text = FileName;
-					Call(dialog, FileName == null ? "OnClickCancelButton" : "OnClickOpenSaveButton", dialog, EventArgs.Empty);
+					Call(dialog, "OnClickOpenSaveButton", dialog, EventArgs.Empty);
 				}
 				else
 				{
