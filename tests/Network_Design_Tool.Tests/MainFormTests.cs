@@ -223,7 +223,7 @@ namespace Network_Design_Tool.Tests
 			using (Ui ui = OpenExample())
 			{
 				PictureBox display = ui.Get<PictureBox>("mainDisplay");
-				double axis = display.Height * 0.9;
+				double mirror = display.Height * 0.9 + 2 * 40;	// both drawings lie from the 40 px border down to mirror - 40
 				int[] flipped = NodeRows(display.Image);
 
 				ui.Click("flipYAxisToolStripMenuItem1_Click");
@@ -231,9 +231,13 @@ namespace Network_Design_Tool.Tests
 				ui.Click("flipYAxisToolStripMenuItem1_Click");
 
 				Assert.False(flipped.SequenceEqual(plain));
-				foreach (int row in flipped.Where(row => row <= axis))
+				foreach (int row in flipped)
 				{
-					Assert.Contains(plain, mirrored => Math.Abs(mirrored - (axis - row)) <= 2);
+					Assert.Contains(plain, mirrored => Math.Abs(mirrored - (mirror - row)) <= 2);
+				}
+				foreach (int row in plain)
+				{
+					Assert.Contains(flipped, mirrored => Math.Abs(mirrored - (mirror - row)) <= 2);
 				}
 				Assert.Equal(flipped, NodeRows(display.Image));
 				Assert.True(ui.Get<ToolStripMenuItem>("flipYAxisToolStripMenuItem1").Checked);

@@ -591,6 +591,10 @@ namespace Network_Design_Tool
 				{
 					yTrns = Convert.ToInt32(mainDisplaySzH - yTrns);
 				}
+				else
+				{
+					yTrns += 2 * border;	//the same band as the flipped drawing
+				}
 
 				gfx.FillEllipse(Brushes.Gray, new RectangleF(Convert.ToInt32(xTrns - 5), Convert.ToInt32(yTrns - 5), 10, 10));
 				gfx.DrawEllipse(Pens.Black, new RectangleF(Convert.ToInt32(xTrns - 5), Convert.ToInt32(yTrns - 5), 10, 10));
@@ -614,6 +618,11 @@ namespace Network_Design_Tool
 					{
 						Y1 = Convert.ToInt32(mainDisplaySzH - Y1);
 						Y2 = Convert.ToInt32(mainDisplaySzH - Y2);
+					}
+					else
+					{
+						Y1 += 2 * border;
+						Y2 += 2 * border;
 					}
 					//scaling done
 
@@ -821,6 +830,11 @@ namespace Network_Design_Tool
 						Y1 = Convert.ToInt32(mainDisplaySzH - Y1);
 						Y2 = Convert.ToInt32(mainDisplaySzH - Y2);
 					}
+					else
+					{
+						Y1 += 2 * border;
+						Y2 += 2 * border;
+					}
 					//scaling done
 
 					//calculates utilisation
@@ -1016,6 +1030,10 @@ namespace Network_Design_Tool
 				if (flipYAxisToolStripMenuItem1.Checked == true)
 				{
 					yTrns = Convert.ToInt32(mainDisplaySzH - yTrns);
+				}
+				else
+				{
+					yTrns += 2 * border;	//the same band as the flipped drawing
 				}
 
 				gfx.DrawString(network.GetNode(i).Name, textFont, Brushes.Black, 
