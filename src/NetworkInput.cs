@@ -68,7 +68,7 @@ namespace Network_Design_Tool
 				lineType.Distance = Convert.ToDouble(distanceNud.Value);
 				lineType.Linespeed = Convert.ToDouble(linespeedNud.Value);
 
-				XmlTextWriter writer = new XmlTextWriter(saveDialog.FileName, System.Text.Encoding.ASCII);
+				XmlTextWriter writer = new XmlTextWriter(saveDialog.FileName, System.Text.Encoding.UTF8);
 				writer.Formatting = Formatting.Indented;
 				writer.WriteStartElement("Network");
 				writer.WriteElementString("Title", titleTextBox.Text);

@@ -136,14 +136,26 @@ namespace Network_Design_Tool.Tests
 
 				Network network = ui.Network;
 				Assert.Equal(new[] { 2, 1, 6, 1, 0, 1, 1 }, Enumerable.Range(0, 7).Select(network.GetPred).ToArray());
-				Assert.True(network.NumberOfLinks > 0);
-				for (int i = 0; i < network.NumberOfLinks; i++)
-				{
-					Assert.NotEqual(network.GetLink(i).N1, network.GetLink(i).N2);
-				}
+				// traffic weighted by population, each routed pair moved onto the pairs on either side of its intermediate node
+				string[] links = Enumerable.Range(0, network.NumberOfLinks).Select(i => network.GetLink(i).N1 + "-" + network.GetLink(i).N2).Distinct().OrderBy(link => link).ToArray();
+				Assert.Equal(new[] { "0-3", "0-6", "2-5", "3-4", "3-5", "3-6", "4-5" }, links);
 				Assert.NotNull(ui.Get<PictureBox>("legendDisplay").Image);
 				Assert.Empty(ui.Messages);
 			}
+
+			// with every population 0 (the NetNode dialog's default) the traffic follows the distances alone
+			string fileName = Path.GetTempFileName();
+			File.WriteAllText(fileName, Regex.Replace(File.ReadAllText(Example), "<Population>[0-9]+<", "<Population>0<"));
+			using (Ui ui = new Ui())
+			{
+				ui.Open(fileName);
+				ui.Messages.Clear();
+				Design(ui, 15);
+
+				Assert.Empty(ui.Messages);
+				Assert.True(ui.Network.NumberOfLinks > 0);
+			}
+			File.Delete(fileName);
 		}
 
 		[Fact]
@@ -220,8 +232,14 @@ namespace Network_Design_Tool.Tests
 		[Fact]
 		public void FlipYAxisMirrorsTheDrawingAndBack()
 		{
-			using (Ui ui = OpenExample())
+			using (Ui ui = new Ui())
 			{
+				// both options toggle before a network is loaded
+				ui.Click("flipYAxisToolStripMenuItem1_Click");
+				ui.Click("redesignOnParameterUpdateToolStripMenuItem_Click");
+				ui.Click("flipYAxisToolStripMenuItem1_Click");
+				ui.Click("redesignOnParameterUpdateToolStripMenuItem_Click");
+				ui.Open(Example);
 				PictureBox display = ui.Get<PictureBox>("mainDisplay");
 				double mirror = display.Height * 0.9 + 2 * 40;	// both drawings lie from the 40 px border down to mirror - 40
 				int[] flipped = NodeRows(display.Image);
@@ -266,6 +284,9 @@ namespace Network_Design_Tool.Tests
 				EditLabel(ui, ui.Tree.Nodes[0].Nodes[1].Nodes[0].Nodes[0].Nodes[0], "Wolver@hampton");
 				EditLabel(ui, ui.Tree.Nodes[0].Nodes[1].Nodes[0].Nodes[0].Nodes[0], "");
 				Assert.Equal("Wolverhampton", ui.Network.GetNode(0).Name);
+				EditLabel(ui, ui.Tree.Nodes[0].Nodes[1].Nodes[0].Nodes[0].Nodes[0], "Wolverhampton & Wednesfield <Süd>");
+				Assert.Equal("Wolverhampton & Wednesfield <Süd>", ui.Network.GetNode(0).Name);
+				Assert.Equal(7, ui.Network.NumberOfNodes);
 
 				Ui.Set(ui.Main, "mySelectedNode", ui.Tree.Nodes[0]);
 				ui.Click("treeNetwork_DoubleClick");

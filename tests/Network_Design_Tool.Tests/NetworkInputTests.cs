@@ -18,7 +18,7 @@ namespace Network_Design_Tool.Tests
 				ui.Click("menuNew_Click");
 				NetworkInput input = Application.OpenForms.OfType<NetworkInput>().Single();
 				Ui.Get<TextBox>(input, "titleTextBox").Text = "Three towns";
-				string[] names = { "Ashford", "Bexley", "Crayford" };
+				string[] names = { "Ashford", "Bexley", "Crayförd" };
 				for (int i = 0; i < names.Length; i++)
 				{
 					ui.Fill = delegate(Form form)

@@ -221,7 +221,7 @@ namespace Network_Design_Tool
 					Pop1 = TempNetwork.GetNode(j).Population;
 					Dist = TempNetwork.GetDistance(i,j);
 
-					Requirement = TrafficScale * (((Pop2 * Pop1)/(PopMax * PopMax) + PopOffset)/((Dist/DistMax) + AbsOffset));
+					Requirement = TrafficScale * ((((double)Pop2 * Pop1)/Math.Max(1.0, (double)PopMax * PopMax) + PopOffset)/((Dist/DistMax) + AbsOffset));
 					if (i == j)	//traffic from same node is zero
 						Requirement = 0.0;	
 					TempNetwork.SetRequirements(i,j,Requirement);
@@ -521,6 +521,7 @@ namespace Network_Design_Tool
 			double mainDisplaySzH = (mainDisplay.Height) * 0.9;
 
 			if(mainDisplaySzW > 0 && mainDisplaySzH > 0){
+				if (mainDisplay.Image != null) mainDisplay.Image.Dispose();
 				Bitmap bmp = new Bitmap(mainDisplay.Width,mainDisplay.Height);
 				mainDisplay.Image = bmp;
 			}
@@ -1048,6 +1049,7 @@ namespace Network_Design_Tool
 				rect.Size = legendDisplay.Size;
 				//This protects against 0 size bitmaps:-
 				if(rect.Width > 0 && rect.Height > 0){
+					if (legendDisplay.Image != null) legendDisplay.Image.Dispose();
 					Bitmap bmp = new Bitmap(legendDisplay.Width,legendDisplay.Height);
 					legendDisplay.Image = bmp;
 				}
@@ -1260,6 +1262,9 @@ namespace Network_Design_Tool
 			}
 			mainDisplay.Refresh();
 			gfx.Dispose();
+			brsh.Dispose();
+			textFont.Dispose();
+			textFont2.Dispose();
 		}
 		/* END OF METHOD */
 
@@ -2451,7 +2456,7 @@ namespace Network_Design_Tool
 						end1[pair[x]] = i1;
 						length[i1] = length[i1] + 1;
 
-						if (ii1 < count1)
+						if (ii2 < count1)
 							i2 = num_nodes * ii2 + count1;
 						else
 							i2 = num_nodes * count1 + ii2;
@@ -2636,7 +2641,8 @@ namespace Network_Design_Tool
 			{
 				redesignOnParameterUpdateToolStripMenuItem.Checked = true;
 			}
-			DrawNetwork();	
+			if(network.NumberOfNodes > 0)
+				DrawNetwork();
 		}
 
 		private void menuExit_Click(object sender, System.EventArgs e)
@@ -2860,7 +2866,9 @@ namespace Network_Design_Tool
 				{
 					bmp.Save(fileName, System.Drawing.Imaging.ImageFormat.Jpeg);
 				}
+				bmp.Dispose();
 			}
+			fileDialog.Dispose();
 		}
 
 		// Create a temporary XML document (when changes are made to the tree structure and not saved
@@ -2939,7 +2947,7 @@ namespace Network_Design_Tool
 
 			//write to memory using an XML Writer
 			System.IO.MemoryStream memStream = new System.IO.MemoryStream();
-			XmlTextWriter xtWriter = new XmlTextWriter(memStream,System.Text.Encoding.ASCII);
+			XmlTextWriter xtWriter = new XmlTextWriter(memStream,System.Text.Encoding.UTF8);
 			xtWriter.WriteRaw(myMacro);
 			xtWriter.Flush();
 			memStream.Position = 0;
@@ -3027,7 +3035,7 @@ namespace Network_Design_Tool
 			}
 
 			//write to file using an XML Writer
-			XmlTextWriter xtwNew = new XmlTextWriter(fileName,System.Text.Encoding.ASCII);
+			XmlTextWriter xtwNew = new XmlTextWriter(fileName,System.Text.Encoding.UTF8);
 			xtwNew.Formatting = System.Xml.Formatting.Indented;
 			xtwNew.WriteRaw(myMacro);
 			xtwNew.Close();
@@ -3045,7 +3053,7 @@ namespace Network_Design_Tool
 			}
 			else 
 			{
-				myStr = myStr + treeNode.Text;
+				myStr = myStr + System.Security.SecurityElement.Escape(treeNode.Text);
 			}
 
 			//Set the tag + visible name
@@ -3084,7 +3092,8 @@ namespace Network_Design_Tool
 			{
 				flipYAxisToolStripMenuItem1.Checked = true;
 			}
-			DrawNetwork();
+			if(network.NumberOfNodes > 0)
+				DrawNetwork();
 		}
 		#endregion
 
