@@ -1269,7 +1269,7 @@ namespace Network_Design_Tool
 		/* END OF METHOD */
 
 		// Loads the main form
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void MainForm_Load(object sender, System.EventArgs e)
 		{
 			//Mono stacks the child windows in reverse: raise them from the back so the first is in front
 			Control[] children = new Control[Controls.Count];
@@ -2038,7 +2038,7 @@ namespace Network_Design_Tool
 			this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "daltevikNET v1.1.1";
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.MainForm_Load);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.memberFormClosing);
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.mainForm_MouseMove);
 			((System.ComponentModel.ISupportInitialize)(this.alphaParamBar)).EndInit();
@@ -2068,32 +2068,32 @@ namespace Network_Design_Tool
 			if(e.KeyCode == Keys.Delete && mySelectedNode != null && (mySelectedNode.Text == "NetNode" || mySelectedNode.Text == "LineType")) 
 			{
 				int mySelectedNode_Index = mySelectedNode.Index;
-				int countTemp = 0;
-				int countTemp2 = 0;
+				int groupIndex = 0;
+				int minimumCount = 0;
 				
 				switch(mySelectedNode.Text)
 				{
 					case "NetNode":
-						countTemp = 1;
+						groupIndex = 1;
 						break;
 					case "LineType":
-						countTemp = 2;
+						groupIndex = 2;
 						break;
 				}
 				switch(mySelectedNode.Text)
 				{
 					case "NetNode":
-						countTemp2 = 3;
+						minimumCount = 3;
 						break;
 					case "LineType":
-						countTemp2 = 1;
+						minimumCount = 1;
 						break;
 				}
 				
-				Console.WriteLine(treeNetwork.Nodes[0].Nodes[countTemp].Nodes.Count);
+				Console.WriteLine(treeNetwork.Nodes[0].Nodes[groupIndex].Nodes.Count);
 				Console.WriteLine(mySelectedNode_Index);
-				if(treeNetwork.Nodes[0].Nodes[countTemp].Nodes.Count > countTemp2) {
-					if (mySelectedNode_Index+1 == treeNetwork.Nodes[0].Nodes[countTemp].Nodes.Count) 
+				if(treeNetwork.Nodes[0].Nodes[groupIndex].Nodes.Count > minimumCount) {
+					if (mySelectedNode_Index+1 == treeNetwork.Nodes[0].Nodes[groupIndex].Nodes.Count) 
 					{
 
 						for(int i = 0; i < mySelectedNode.GetNodeCount(true); i++ ) 
@@ -2107,13 +2107,13 @@ namespace Network_Design_Tool
 						XmlDocument newXML = saveXMLFile_Call();
 						menuOpen_Call(newXML);
 
-						treeNetwork.SelectedNode = treeNetwork.Nodes[0].Nodes[countTemp].Nodes[mySelectedNode_Index-1];
+						treeNetwork.SelectedNode = treeNetwork.Nodes[0].Nodes[groupIndex].Nodes[mySelectedNode_Index-1];
 						treeNetwork.Select();
 						mySelectedNode = treeNetwork.SelectedNode;
 						buttonDeleteSelected.Enabled = true;
 
 					} 
-					else if(mySelectedNode_Index+1 < treeNetwork.Nodes[0].Nodes[countTemp].Nodes.Count) 
+					else if(mySelectedNode_Index+1 < treeNetwork.Nodes[0].Nodes[groupIndex].Nodes.Count) 
 					{
 
 						for(int i = 0; i < mySelectedNode.GetNodeCount(true); i++ ) 
@@ -2127,7 +2127,7 @@ namespace Network_Design_Tool
 						XmlDocument newXML2 = saveXMLFile_Call();
 						menuOpen_Call(newXML2);
 		
-						treeNetwork.SelectedNode = treeNetwork.Nodes[0].Nodes[countTemp].Nodes[mySelectedNode_Index];
+						treeNetwork.SelectedNode = treeNetwork.Nodes[0].Nodes[groupIndex].Nodes[mySelectedNode_Index];
 						treeNetwork.Select();
 						mySelectedNode = treeNetwork.SelectedNode;
 						buttonDeleteSelected.Enabled = true;
@@ -2248,7 +2248,7 @@ namespace Network_Design_Tool
 
 				Network TempNetwork = network;
 				int num_nodes = TempNetwork.NumberOfNodes;	// convenience for the number of nodes
-				double[] Costs = new double[num_nodes];		//total traffic to and from each node
+				double[] nodeTraffic = new double[num_nodes];		//total traffic to and from each node
 				int init_cent = 0;							// initial center node for MENTOR algorithm
 				string[] not_connected = new string[num_nodes];   //flags showing whether or not a node has been connected
 				int work = 0;
@@ -2268,7 +2268,7 @@ namespace Network_Design_Tool
 				int s1 = 0;								//node next to the second node on the way to the first
 				int s2 = 0;								//node next to the first node on the way to the second
 				int[,] path_start = new int[num_nodes,num_nodes];	/* tree path matrix */
-				int count1 = 0;
+				int intermediate = 0;
 				int[,] node_index = new int[num_nodes,num_nodes];	/* intermediate node for each node pair */
 				int[] end1 = new int[num_pairs];		/* first pair the traffic is moved onto */
 				int[] end2 = new int[num_pairs];		/* second pair the traffic is moved onto */
@@ -2288,17 +2288,17 @@ namespace Network_Design_Tool
 				{		//sum the traffic to and from each node
 					for (int y = 0; y < num_nodes; y++)
 					{
-						Costs[x] += TempNetwork.GetRequirements(x,y);
-						Costs[y] += TempNetwork.GetRequirements(x,y);
+						nodeTraffic[x] += TempNetwork.GetRequirements(x,y);
+						nodeTraffic[y] += TempNetwork.GetRequirements(x,y);
 					}
 				}
 
-				init_cent = SetMedian(0,lineType,not_connected,Costs);   //both centers must be potential hubs in network (have traffic to route)
+				init_cent = SetMedian(0,lineType,not_connected,nodeTraffic);   //both centers must be potential hubs in network (have traffic to route)
 
 				for (int x = 0; x < num_nodes; x++)
 					not_connected[x] = "B";        //set all nodes free to connect onto network
 
-				init_cent = SetMedian(1,lineType,not_connected,Costs);
+				init_cent = SetMedian(1,lineType,not_connected,nodeTraffic);
 				work = 0;
 
 				for (int x = 0; x < num_nodes; x++)
@@ -2427,39 +2427,39 @@ namespace Network_Design_Tool
 					s2 = path_start[ii2,ii1];
 					if (s1 == ii1)         //nodes are next to each other in the tree
 					{
-						count1 = -1;
+						intermediate = -1;
 					}   //-1 indicates none left
 					else if (s1 == s2)            //if same neighbour might as well route through it
 					{
-						count1 = s1;
+						intermediate = s1;
 					}
 					else if ((TempNetwork.GetCosts(lineType)[ii1,s1] + TempNetwork.GetCosts(lineType)[s1,ii2]) <= (TempNetwork.GetCosts(lineType)[ii1,s2] + TempNetwork.GetCosts(lineType)[s2,ii2]))
 					{   //otherwise, sum costs of connecting via s1 or s2 and pick cheapest
-						count1 = s1;
+						intermediate = s1;
 					}
 					else
 					{
-						count1 = s2;
+						intermediate = s2;
 					}    
-					node_index[ii1,ii2] = count1;
-					if (count1 == -1)
+					node_index[ii1,ii2] = intermediate;
+					if (intermediate == -1)
 					{        //indeterminate path
 						end1[pair[x]] = -1;
 						end2[pair[x]] = -1; 		/* no end nodes */
 					}
 					else
 					{
-						if (ii1 < count1)
-							i1 = num_nodes * ii1 + count1;
+						if (ii1 < intermediate)
+							i1 = num_nodes * ii1 + intermediate;
 						else
-							i1 = num_nodes * count1 + ii1;
+							i1 = num_nodes * intermediate + ii1;
 						end1[pair[x]] = i1;
 						length[i1] = length[i1] + 1;
 
-						if (ii2 < count1)
-							i2 = num_nodes * ii2 + count1;
+						if (ii2 < intermediate)
+							i2 = num_nodes * ii2 + intermediate;
 						else
-							i2 = num_nodes * count1 + ii2;
+							i2 = num_nodes * intermediate + ii2;
 
 						end2[pair[x]] = i2;
 						length[i2] = length[i2] + 1;
@@ -2546,7 +2546,7 @@ namespace Network_Design_Tool
 						}
 						if(ratio > 0)
 						{	//add the link
-							network.AddNewEnd(new Link(ii1,ii2));
+							network.AddNewLink(new Link(ii1,ii2));
 							num_ind = num_ind + 1;					//number of links added to network
 							network.AddLinkMult(ratio,num_ind);		// index into the multiplier array
 						}
@@ -2713,8 +2713,8 @@ namespace Network_Design_Tool
 				FileDialog fileDialogOpen = new OpenFileDialog();
 				fileDialogOpen.Filter = "XML Files (*.xml)|*.xml|All Files (*.*)|*.*";
 				fileDialogOpen.DefaultExt="xml";
-				DialogResult resultPakistan = fileDialogOpen.ShowDialog();
-				if (resultPakistan == DialogResult.OK)
+				DialogResult resultOpen = fileDialogOpen.ShowDialog();
+				if (resultOpen == DialogResult.OK)
 				{
 					try
 					{
@@ -3537,32 +3537,32 @@ namespace Network_Design_Tool
 			if(mySelectedNode != null && (mySelectedNode.Text == "NetNode" || mySelectedNode.Text == "LineType")) 
 			{
 				int mySelectedNode_Index = mySelectedNode.Index;
-				int countTemp = 0;
-				int countTemp2 = 0;
+				int groupIndex = 0;
+				int minimumCount = 0;
 				
 				switch(mySelectedNode.Text)
 				{
 					case "NetNode":
-						countTemp = 1;
+						groupIndex = 1;
 						break;
 					case "LineType":
-						countTemp = 2;
+						groupIndex = 2;
 						break;
 				}
 				switch(mySelectedNode.Text)
 				{
 					case "NetNode":
-						countTemp2 = 3;
+						minimumCount = 3;
 						break;
 					case "LineType":
-						countTemp2 = 1;
+						minimumCount = 1;
 						break;
 				}
 				
-				Console.WriteLine(treeNetwork.Nodes[0].Nodes[countTemp].Nodes.Count);
+				Console.WriteLine(treeNetwork.Nodes[0].Nodes[groupIndex].Nodes.Count);
 				Console.WriteLine(mySelectedNode_Index);
-				if(treeNetwork.Nodes[0].Nodes[countTemp].Nodes.Count > countTemp2) {
-					if (mySelectedNode_Index+1 == treeNetwork.Nodes[0].Nodes[countTemp].Nodes.Count) 
+				if(treeNetwork.Nodes[0].Nodes[groupIndex].Nodes.Count > minimumCount) {
+					if (mySelectedNode_Index+1 == treeNetwork.Nodes[0].Nodes[groupIndex].Nodes.Count) 
 					{
 
 						for(int i = 0; i < mySelectedNode.GetNodeCount(true); i++ ) 
@@ -3576,13 +3576,13 @@ namespace Network_Design_Tool
 						XmlDocument newXML = saveXMLFile_Call();
 						menuOpen_Call(newXML);
 
-						treeNetwork.SelectedNode = treeNetwork.Nodes[0].Nodes[countTemp].Nodes[mySelectedNode_Index-1];
+						treeNetwork.SelectedNode = treeNetwork.Nodes[0].Nodes[groupIndex].Nodes[mySelectedNode_Index-1];
 						treeNetwork.Select();
 						mySelectedNode = treeNetwork.SelectedNode;
 						buttonDeleteSelected.Enabled = true;
 
 					} 
-					else if(mySelectedNode_Index+1 < treeNetwork.Nodes[0].Nodes[countTemp].Nodes.Count) 
+					else if(mySelectedNode_Index+1 < treeNetwork.Nodes[0].Nodes[groupIndex].Nodes.Count) 
 					{
 
 						for(int i = 0; i < mySelectedNode.GetNodeCount(true); i++ ) 
@@ -3596,7 +3596,7 @@ namespace Network_Design_Tool
 						XmlDocument newXML2 = saveXMLFile_Call();
 						menuOpen_Call(newXML2);
 		
-						treeNetwork.SelectedNode = treeNetwork.Nodes[0].Nodes[countTemp].Nodes[mySelectedNode_Index];
+						treeNetwork.SelectedNode = treeNetwork.Nodes[0].Nodes[groupIndex].Nodes[mySelectedNode_Index];
 						treeNetwork.Select();
 						mySelectedNode = treeNetwork.SelectedNode;
 						buttonDeleteSelected.Enabled = true;

@@ -89,7 +89,7 @@ namespace Network_Design_Tool
 			return pred[node];
 		}
 
-		public void AddNewEnd(Link link)
+		public void AddNewLink(Link link)
 		{
 			links.Add(link);
 		}

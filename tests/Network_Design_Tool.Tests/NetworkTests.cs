@@ -23,7 +23,7 @@ namespace Network_Design_Tool.Tests
 		public void ClearResultsDropsTheLinksOfTheLastDesign()
 		{
 			Network network = new Network(3, 1);
-			network.AddNewEnd(new Link(0, 2));
+			network.AddNewLink(new Link(0, 2));
 			network.AddLinkMult(2, 1);
 
 			network.ClearResults();
