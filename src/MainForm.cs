@@ -117,21 +117,20 @@ namespace Network_Design_Tool
 
 		private void BuildCostMatrix()
 		{
-			Network TempNetwork = network;
 			LineType TempLine = new LineType();
 			double Distance = 0.0;
 			double Thresh = 0.0;								//distance within which no distance scaling is applied
 			double Fixed = 0.0;								//fixed cost (eg installation) of a link
 			double Dist1 = 0.0;								//cost per Km up to Thresh (inclusive)
 			double Dist2 = 0.0;								//cost/Km for distances > Thresh
-			int num_nodes = TempNetwork.NumberOfNodes;
-			int num_line_types = TempNetwork.NumberOfLineTypes;
+			int num_nodes = network.NumberOfNodes;
+			int num_line_types = network.NumberOfLineTypes;
 			double cost = 0.0;
 			double[,] costTemp = new double[num_nodes,num_nodes];
 
 			for (int k = 0; k < num_line_types; k++)
 			{
-				TempLine = TempNetwork.GetLineType(k);      //use line type k
+				TempLine = network.GetLineType(k);      //use line type k
 				Fixed = TempLine.FixedCost;
 				Dist1 = TempLine.DistCost1;
 				Dist2 = TempLine.DistCost2;
@@ -140,7 +139,7 @@ namespace Network_Design_Tool
 				{
 					for (int j = 0; j < num_nodes; j++)
 					{
-						Distance = TempNetwork.GetDistance(i,j);
+						Distance = network.GetDistance(i,j);
 						if (Distance > 0.0)
 						{			      //only lines with +ve traffic
 							if (Distance < Thresh)
@@ -160,10 +159,9 @@ namespace Network_Design_Tool
 						costTemp[i,j] = cost;
 					}
 				}//end i
-				TempNetwork.SetCosts(k,costTemp);
+				network.SetCosts(k,costTemp);
 			}//end k
 
-			network = TempNetwork;
 			return;
 		}
 		/* END OF METHOD */
@@ -171,8 +169,7 @@ namespace Network_Design_Tool
 		// build the distance matrix
 		private void BuildDistanceMatrix()
 		{
-			Network TempNetwork = network;
-			int num_nodes = TempNetwork.NumberOfNodes;
+			int num_nodes = network.NumberOfNodes;
 			double temp = 0.0;
 			double DistMax = 0.0;
 
@@ -181,20 +178,19 @@ namespace Network_Design_Tool
 				for (int j = 0; j < num_nodes; j++)
 				{
 					temp = 0.0;
-					double Vtemp1 = TempNetwork.GetNode(i).VCoOrd;
-					double Vtemp2 = TempNetwork.GetNode(j).VCoOrd;
-					double Htemp1 = TempNetwork.GetNode(i).HCoOrd;
-					double Htemp2 = TempNetwork.GetNode(j).HCoOrd;
+					double Vtemp1 = network.GetNode(i).VCoOrd;
+					double Vtemp2 = network.GetNode(j).VCoOrd;
+					double Htemp1 = network.GetNode(i).HCoOrd;
+					double Htemp2 = network.GetNode(j).HCoOrd;
 					temp = Math.Sqrt(((Vtemp1 - Vtemp2) * (Vtemp1 - Vtemp2) + (Htemp1 - Htemp2) * (Htemp1 - Htemp2)) / 10);
 
 					if (temp > DistMax)
 						DistMax = temp;
 
-					TempNetwork.SetDistance(i,j,temp);
+					network.SetDistance(i,j,temp);
 				}
 			}
-			TempNetwork.DistMax = DistMax;
-			network = TempNetwork;
+			network.DistMax = DistMax;
 			return;
 		}
 		/* END OF METHOD */
@@ -202,12 +198,11 @@ namespace Network_Design_Tool
 		// build the traffic matrix
 		private void BuildTrafficMatrix()
 		{
-			Network TempNetwork = network;
-			int num_nodes = TempNetwork.NumberOfNodes;
+			int num_nodes = network.NumberOfNodes;
 			int Pop1 = 0;
-			int PopMax = TempNetwork.PopMax;
+			int PopMax = network.PopMax;
 			double Dist = 0.0;	//Distance between two nodes
-			double DistMax = TempNetwork.DistMax;
+			double DistMax = network.DistMax;
 			float PopOffset = 0.05f;		//Prevents zero requirement for Nodes with population=0
 			float AbsOffset = 0.07f;
 			float TrafficScale = 1.0f;
@@ -217,14 +212,14 @@ namespace Network_Design_Tool
 			{
 				for (int j = 0; j < num_nodes; j++)
 				{
-					int Pop2 = TempNetwork.GetNode(i).Population;
-					Pop1 = TempNetwork.GetNode(j).Population;
-					Dist = TempNetwork.GetDistance(i,j);
+					int Pop2 = network.GetNode(i).Population;
+					Pop1 = network.GetNode(j).Population;
+					Dist = network.GetDistance(i,j);
 
 					Requirement = TrafficScale * ((((double)Pop2 * Pop1)/Math.Max(1.0, (double)PopMax * PopMax) + PopOffset)/((Dist/DistMax) + AbsOffset));
 					if (i == j)	//traffic from same node is zero
 						Requirement = 0.0;	
-					TempNetwork.SetRequirements(i,j,Requirement);
+					network.SetRequirements(i,j,Requirement);
 
 				}
 			}
@@ -249,14 +244,14 @@ namespace Network_Design_Tool
 
 			for (int j = 0; j < num_nodes; j++)
 			{
-				TinTemp[j] = TempNetwork.GetNode(j).TrafficIn;          //set up matrix
-				ToutTemp[j] = TempNetwork.GetNode(j).TrafficOut;
+				TinTemp[j] = network.GetNode(j).TrafficIn;          //set up matrix
+				ToutTemp[j] = network.GetNode(j).TrafficOut;
 				TinTot = TinTot + TinTemp[j];
 				ToutTot = ToutTot + ToutTemp[j];
 				for (int i = 0; i < num_nodes; i++)
 				{
-					temp = temp + TempNetwork.GetRequirements(j,i);
-					newTraffic[j,i] = TempNetwork.GetRequirements(j,i);
+					temp = temp + network.GetRequirements(j,i);
+					newTraffic[j,i] = network.GetRequirements(j,i);
 				}
 			}
 			Norm = TinTot/temp;
@@ -309,12 +304,11 @@ namespace Network_Design_Tool
 			{
 				for (int j = 0; j < num_nodes; j++)
 				{
-					TempNetwork.SetRequirements(i,j,newTraffic[i,j]);
+					network.SetRequirements(i,j,newTraffic[i,j]);
 				}
 			}
 
 			//end of normalisation procedure
-			network = TempNetwork;
 			return;
 		}
 		/* END OF METHOD */
@@ -435,11 +429,10 @@ namespace Network_Design_Tool
 			double scale = 0.0;
 			double xTrns = 0.0;		//coordinate 
 			double yTrns = 0.0;
-			double Xmax = Convert.ToDouble(0.0);
-			double Ymax = Convert.ToDouble(0.0);
+			double Xmax = 0.0;
+			double Ymax = 0.0;
 
-			Node temp1 = new Node();
-			Node temp2 = new Node();
+			Node temp2;
 		    
 			if(designDone ==true)
 			{
@@ -459,7 +452,6 @@ namespace Network_Design_Tool
 				//calculate utilisation for each link
 				for (int store = 0; store < network.NumberOfNodes; store++)
 				{
-					temp2 = network.GetNode(network.GetPred(store));
 					Util = network.GetRequirements(store, network.GetPred(store));
 					if (utilParam.Text == "0") 
 					{
@@ -486,11 +478,6 @@ namespace Network_Design_Tool
 				for (int link = 0; link < network.NumberOfLinks; link++)
 				{
 		
-					temp1 = new Node();	//starting node
-					temp2 = new Node();	//finishing node
-		    
-					temp1 = network.GetNode(network.GetLink(link).N1);
-					temp2 = network.GetNode(network.GetLink(link).N2);
 					Util = network.GetRequirements(network.GetLink(link).N1, network.GetLink(link).N2);
 					if (utilParam.Text == "0") 
 					{
@@ -502,7 +489,6 @@ namespace Network_Design_Tool
 					}
 
 					if (utilCalc <= 0) utilCalc = 1;
-					Util = network.GetRequirements(network.GetLink(link).N1, network.GetLink(link).N2);
 					Utilisation[network.GetLink(link).N1, network.GetLink(link).N2] = network.GetRequirements(network.GetLink(link).N1, network.GetLink(link).N2) / 
 						(network.GetLineType(comboLineType.SelectedIndex).Linespeed * utilCalc);
 					if (Utilisation[network.GetLink(link).N1,network.GetLink(link).N2 ] > MaxUtil)
@@ -1061,7 +1047,7 @@ namespace Network_Design_Tool
 
 				Font detailsText1 = new Font("Arial", 7, FontStyle.Regular);
 
-				double vartemp = Convert.ToDouble(0.0);
+				double vartemp = 0.0;
 
 				if (radioCosts.Checked)
 				{
@@ -2246,8 +2232,7 @@ namespace Network_Design_Tool
 				BuildTrafficMatrix(); 
 				BuildCostMatrix();   //builds the cost matrix for the MENTOR algorithm
 
-				Network TempNetwork = network;
-				int num_nodes = TempNetwork.NumberOfNodes;	// convenience for the number of nodes
+				int num_nodes = network.NumberOfNodes;	// convenience for the number of nodes
 				double[] nodeTraffic = new double[num_nodes];		//total traffic to and from each node
 				int init_cent = 0;							// initial center node for MENTOR algorithm
 				string[] not_connected = new string[num_nodes];   //flags showing whether or not a node has been connected
@@ -2288,8 +2273,8 @@ namespace Network_Design_Tool
 				{		//sum the traffic to and from each node
 					for (int y = 0; y < num_nodes; y++)
 					{
-						nodeTraffic[x] += TempNetwork.GetRequirements(x,y);
-						nodeTraffic[y] += TempNetwork.GetRequirements(x,y);
+						nodeTraffic[x] += network.GetRequirements(x,y);
+						nodeTraffic[y] += network.GetRequirements(x,y);
 					}
 				}
 
@@ -2303,12 +2288,12 @@ namespace Network_Design_Tool
 
 				for (int x = 0; x < num_nodes; x++)
 				{
-					TempNetwork.SetPred(x,init_cent);   //every node starts connected to the center
+					network.SetPred(x,init_cent);   //every node starts connected to the center
 				}
 
 				for (int x = 0; x < num_nodes; x++)
 				{
-					Link_cost[x] = TempNetwork.GetCosts(lineType)[x,init_cent];   //sets array for costs of links to design center
+					Link_cost[x] = network.GetCosts(lineType)[x,init_cent];   //sets array for costs of links to design center
 				}
 	    
 				labelled[init_cent] = true;  //flags node as permanently connected. should just be the single central node
@@ -2328,10 +2313,10 @@ namespace Network_Design_Tool
 						labelled[work] = true;
 						for (int x = 0; x < num_nodes; x++)
 						{    //Update route costs to join MENTOR Tree
-							if (labelled[x] == false && Link_cost[x] > alpha * Link_cost[work] + TempNetwork.GetCosts(lineType)[x,work])
+							if (labelled[x] == false && Link_cost[x] > alpha * Link_cost[work] + network.GetCosts(lineType)[x,work])
 							{
-								Link_cost[x] = alpha * Link_cost[work] + TempNetwork.GetCosts(lineType)[x,work];
-								TempNetwork.SetPred(x,work);
+								Link_cost[x] = alpha * Link_cost[work] + network.GetCosts(lineType)[x,work];
+								network.SetPred(x,work);
 							}
 						}
 					}
@@ -2354,7 +2339,7 @@ namespace Network_Design_Tool
 				{
 					for (int x = 0; x < num_nodes; x++)
 					{
-						if ((labelled[x] == false) && (labelled[TempNetwork.GetPred(x)] == true)) 
+						if ((labelled[x] == false) && (labelled[network.GetPred(x)] == true)) 
 						{
 							labelled[x] = true;          //sets node x as labelled
 							count2 = count2 + 1;          //count2 = # labelled nodes
@@ -2367,12 +2352,12 @@ namespace Network_Design_Tool
 				for (int x = 0; x < num_nodes; x++)
 				{
 					int start1 = seq[x];			
-					int start2 = TempNetwork.GetPred(start1);	
+					int start2 = network.GetPred(start1);	
 					pl[x,start1] = 0;
 					for(int y = 0; y < x; y++)
 					{
 						int finish = seq[y];	
-						pl[start1,finish] = pl[start2,finish] + Convert.ToInt32(TempNetwork.GetCosts(lineType)[start1,start2]);
+						pl[start1,finish] = pl[start2,finish] + Convert.ToInt32(network.GetCosts(lineType)[start1,start2]);
 						pl[finish,start1] = pl[start1,finish];
 					}
 				}
@@ -2381,7 +2366,7 @@ namespace Network_Design_Tool
 				{
 					for (int y = 0; y < num_nodes; y++)
 					{
-						path_start[x,y] = TempNetwork.GetPred(y);   //sets up path matrix
+						path_start[x,y] = network.GetPred(y);   //sets up path matrix
 					}
 					path_start[x,x] = x;      //flags no predecessor for a node
 				}
@@ -2390,11 +2375,11 @@ namespace Network_Design_Tool
 				{
 					if (x != init_cent)
 					{
-						int path = TempNetwork.GetPred(x);               //next node in path tracing
+						int path = network.GetPred(x);               //next node in path tracing
 						path_start[x,path] = x;
 						while (path != init_cent)
 						{    //keep laying next node in path until arive at design center
-							count3 = TempNetwork.GetPred(path);
+							count3 = network.GetPred(path);
 							path_start[x,count3] = path;
 							path = count3;
 						}
@@ -2433,7 +2418,7 @@ namespace Network_Design_Tool
 					{
 						intermediate = s1;
 					}
-					else if ((TempNetwork.GetCosts(lineType)[ii1,s1] + TempNetwork.GetCosts(lineType)[s1,ii2]) <= (TempNetwork.GetCosts(lineType)[ii1,s2] + TempNetwork.GetCosts(lineType)[s2,ii2]))
+					else if ((network.GetCosts(lineType)[ii1,s1] + network.GetCosts(lineType)[s1,ii2]) <= (network.GetCosts(lineType)[ii1,s2] + network.GetCosts(lineType)[s2,ii2]))
 					{   //otherwise, sum costs of connecting via s1 or s2 and pick cheapest
 						intermediate = s1;
 					}
@@ -2753,12 +2738,12 @@ namespace Network_Design_Tool
 						}
 
 					}
-					catch (FormatException e1)
+					catch (FormatException)
 					{
 						MessageBox.Show("There was a problem loading the file, most probably you have some text where a number is required.  Check the file carefully and try again.", "Problem", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						ClearNetworkNoPrompt();
 					}
-					catch (OverflowException e1)
+					catch (OverflowException)
 					{
 						MessageBox.Show("When attempting to draw the network, daltevikNET encountered a co-ordinate with a value that is much too large.  Reduce the value and try and again", "Problem", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						ClearNetworkNoPrompt();
@@ -2881,8 +2866,6 @@ namespace Network_Design_Tool
 			//call the recursive method to convert tree into XML
 			rawString = callTempRecursive(treeNetwork);
 
-			new System.IO.MemoryStream(System.Text.Encoding.Default.GetBytes(rawString.ToString()));
-
 			string text = rawString.ToString();
 			try 
 			{
@@ -2976,15 +2959,11 @@ namespace Network_Design_Tool
 			}
 
 			//Set the tag + visible name
-			unchecked
-				{
-
-					//if node has sub node call browse on each sub node
-					foreach (TreeNode sub in treeNode.Nodes)
-					{
-						browseRecursive(sub,ref myStr);
-					}
-				}
+			//if node has sub node call browse on each sub node
+			foreach (TreeNode sub in treeNode.Nodes)
+			{
+				browseRecursive(sub,ref myStr);
+			}
 
 			//execute end tags
 			//if has sub nodes, then close the tag
@@ -3057,15 +3036,11 @@ namespace Network_Design_Tool
 			}
 
 			//Set the tag + visible name
-			unchecked
-				{
-
-					//if node has sub node call browse on each sub node
-					foreach (TreeNode sub in treeNode.Nodes)
-					{
-						browseRecursive(sub,ref myStr);
-					}
-				}
+			//if node has sub node call browse on each sub node
+			foreach (TreeNode sub in treeNode.Nodes)
+			{
+				browseRecursive(sub,ref myStr);
+			}
 
 			//execute end tags
 			//if has sub nodes, then close the tag
@@ -3270,8 +3245,7 @@ namespace Network_Design_Tool
 		//picks the node with the lowest traffic weighted cost to all other nodes
 		private int SetMedian(int flag, int lineType, string[] bkbn, double[] weights)
 		{
-			Network TempNetwork = network;
-			int num_nodes = TempNetwork.NumberOfNodes;
+			int num_nodes = network.NumberOfNodes;
 			ulong best = 9999999999999999999;
 			ulong count = 0;
 			int choice = 0;
@@ -3283,7 +3257,7 @@ namespace Network_Design_Tool
 					count = 0;
 					for (int j = 0; j < num_nodes; j++)
 					{
-						count = count + Convert.ToUInt64(TempNetwork.GetCosts(lineType)[i,j] * weights[j]);   
+						count = count + Convert.ToUInt64(network.GetCosts(lineType)[i,j] * weights[j]);   
 					}
 					if (count < best)
 					{
@@ -3301,8 +3275,7 @@ namespace Network_Design_Tool
 		
 		private void treeNetwork_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			TreeView myTree = (TreeView)treeNetwork;
-			mySelectedNode = myTree.GetNodeAt(e.X,e.Y);
+			mySelectedNode = treeNetwork.GetNodeAt(e.X,e.Y);
 			buttonDeleteSelected.Enabled = true;
 		}
 
@@ -3451,8 +3424,6 @@ namespace Network_Design_Tool
 		}
 
 		private delegate void doItLater();
-
-		private delegate void doItLater2();
 
 		private void pictureBoxHelp1_Click(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
